@@ -35,7 +35,7 @@ public class Obstacleleft : MonoBehaviour {
 	}
 
 	private void OnCollisionEnter(Collision collision){
-		if (collision.gameObject.tag == "Player" && playervar.ShieldActivated == true )
+		if (collision.gameObject.tag == "Player" && Shield.ShieldOn == true )
 		{
 
 
