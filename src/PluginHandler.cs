@@ -64,6 +64,8 @@ public class PluginHandler : MonoBehaviour
 		Prime31.AdMob.failedToReceiveAdEvent += failedToReceiveAdEvent;
 		Prime31.AdMob.interstitialReceivedAdEvent += interstitialReceivedAdEvent;
 		Prime31.AdMob.interstitialFailedToReceiveAdEvent += interstitialFailedToReceiveAdEvent;
+		Prime31.PlayGameServices.authenticationSucceededEvent += authenticationSucceededEvent;
+		Prime31.PlayGameServices.authenticationFailedEvent += authenticationFailedEvent;
 	}
 
 	private void OnDisable()
@@ -72,6 +74,8 @@ public class PluginHandler : MonoBehaviour
 		Prime31.AdMob.failedToReceiveAdEvent -= failedToReceiveAdEvent;
 		Prime31.AdMob.interstitialReceivedAdEvent -= interstitialReceivedAdEvent;
 		Prime31.AdMob.interstitialFailedToReceiveAdEvent -= interstitialFailedToReceiveAdEvent;
+		Prime31.PlayGameServices.authenticationSucceededEvent -= authenticationSucceededEvent;
+		Prime31.PlayGameServices.authenticationFailedEvent -= authenticationFailedEvent;
 	}
 
 	private void OnApplicationQuit()
