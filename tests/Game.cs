@@ -10,7 +10,7 @@ static class Game
 {
     /// <summary>A fresh start: cleared saves (then the given ones), the game's statics as on
     /// launch, and scene 0 loaded.</summary>
-    public static void Start(params (string key, int value)[] saved)
+    public static string Start(params (string key, int value)[] saved)
     {
         PlayerPrefs.DeleteAll();
         foreach (var (key, value) in saved) PlayerPrefs.SetInt(key, value);
@@ -19,23 +19,16 @@ static class Game
         MenuEventHandler.CoinAdd = false;
         player.Respawnbool = false;
         Scenes.Register();
-        Host.LoadScene(0);
+        return Run("load Splash");
     }
 
     /// <summary>Started and waited into the Main scene's menu.</summary>
-    public static void Menu(params (string key, int value)[] saved)
-    {
-        Start(saved);
-        Run("wait 3");
-    }
+    public static string Menu(params (string key, int value)[] saved) => Start(saved) + Run("wait 3");
 
     /// <summary>From the menu, the green car's run, as the Play button starts it: the player is
     /// moving once this returns.</summary>
-    public static void Drive(params (string key, int value)[] saved)
-    {
-        Menu(saved);
+    public static string Drive(params (string key, int value)[] saved) => Menu(saved) +
         Run("click player GreenPlayMethod", "click CamAnim Play", "click MenuEventHandler mainMenuClickEvents Play", "wait 7");
-    }
 
     /// <summary>Runs the commands and returns what was printed.</summary>
     public static string Run(params string[] commands)
@@ -53,4 +46,6 @@ static class Game
     public static bool Active(string name) => Host.Find(name).activeInHierarchy;
 
     public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
+
+    public static player Player => Get<player>("Player");
 }
