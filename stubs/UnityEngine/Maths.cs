@@ -66,9 +66,6 @@ namespace UnityEngine
             return Quaternion.AngleAxis(maxRadiansDelta * Mathf.Rad2Deg, axis) * a * length;
         }
 
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-
         public override bool Equals(object o) => o is Vector3 v && this == v;
         public override int GetHashCode() => HashCode.Combine(x, y, z);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);

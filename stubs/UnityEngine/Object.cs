@@ -144,7 +144,7 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
 
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
@@ -153,8 +153,6 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-
-        public void SendMessage(string methodName) => gameObject.SendMessage(methodName, null);
     }
 
     public class Behaviour : Component

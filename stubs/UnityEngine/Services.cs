@@ -18,7 +18,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
     }
 
-    public enum KeyCode { None, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow }
+    public enum KeyCode { Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
