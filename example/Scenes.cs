@@ -102,12 +102,13 @@ public static class Scenes
         Piece("ObstacleLeft", "Obstacle", false, typeof(Obstacleleft));
         road.GetComponent<ActivateChild>().AllTrue = track;
 
-        Make("Road", typeof(BoxCollider)).tag = "Road";
-        Make("Water", typeof(BoxCollider)).tag = "Water";
-        Make("RoadToWater", typeof(BoxCollider)).tag = "roadtowater";
-        Make("WaterToRoad", typeof(BoxCollider)).tag = "watertoroad";
-        GameObject.FindWithTag("roadtowater").GetComponent<Collider>().isTrigger = true;
-        GameObject.FindWithTag("watertoroad").GetComponent<Collider>().isTrigger = true;
+        foreach (var (name, tag, trigger) in new[] { ("Road", "Road", false), ("Water", "Water", false),
+            ("RoadToWater", "roadtowater", true), ("WaterToRoad", "watertoroad", true) })
+        {
+            var ground = Make(name, typeof(BoxCollider));
+            ground.tag = tag;
+            ground.GetComponent<Collider>().isTrigger = trigger;
+        }
         foreach (var t in new[] { typeof(TutRight), typeof(TutLeft), typeof(TutJump) })
             Make(t.Name, typeof(BoxCollider), t).GetComponent<Collider>().isTrigger = true;
         Make("RightArrow", typeof(RightArrow));

@@ -141,7 +141,7 @@ namespace UnityEngine
         internal static void Wake(MonoBehaviour mb)
         {
             if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
-            if (mb.enabled && !mb.Dead && mb.gameObject.activeInHierarchy) Call(mb, "OnEnable");
+            if (Alive(mb)) Call(mb, "OnEnable");
         }
 
         internal static void Enable(GameObject o)
