@@ -449,6 +449,7 @@ public class MenuEventHandler : MonoBehaviour
 				GoogleAnalyticsV3.instance.LogEvent ("Game Play", "Pause", "Restart", 1); 
                 break;
             case "Home":
+                Time.timeScale = 1;
                 Application.LoadLevel(2);
                 break;
             case "Play":

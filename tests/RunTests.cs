@@ -127,7 +127,8 @@ public class RunTests
         Assert.Equal(0, Z);
         Assert.True(Game.Active("Playmenu"));
 
-        Game.Run("click MenuEventHandler mainMenuClickEvents Home", "wait 0.1");
+        Game.Run("click MenuEventHandler mainMenuClickEvents Pause", "click MenuEventHandler mainMenuClickEvents Home", "wait 0.1");
+        Assert.Equal(1, Time.timeScale);
         Assert.Equal("Main", Application.loadedLevelName);
         Game.Run("click player Replay", "wait 0.1");
         Assert.Equal("Splash", Application.loadedLevelName);
