@@ -47,7 +47,14 @@ public class Obstacle : MonoBehaviour {
 		if(!Shield.ShieldOn){
 
 
-			GetComponent<Collider>().isTrigger = false;
+			if(gameObject.tag == "Rock"){
+				foreach(Collider cols in GetComponents<Collider>()){
+					cols.isTrigger = false;
+				}
+			} else 
+			{
+				GetComponent<Collider>().isTrigger = false;
+			}
 		} 
 
 

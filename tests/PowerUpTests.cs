@@ -70,9 +70,11 @@ public class PowerUpTests
         Assert.True((Host.Find("Obstacle").transform.position - start).magnitude > 5);
         Assert.True(Game.Player.PlayPressed);
         Assert.False(Game.Active("RespawnMenu"));
+        Assert.All(Host.Find("Rock").GetComponents<Collider>(), c => Assert.True(c.isTrigger));
         Game.Run("wait 9");
         Assert.False(Game.Active("ShieldObj"));
         Assert.False(Shield.ShieldOn);
+        Assert.All(Host.Find("Rock").GetComponents<Collider>(), c => Assert.False(c.isTrigger));
     }
 
     [Fact]
