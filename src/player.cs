@@ -589,7 +589,7 @@ if (RespawnTimer == true)
     // Truncation shows the whole seconds left: with 2.4 s remaining the text reads 2.
     RespawnText.text = "" + (int)(RespawnStartTime - Time.time); 
 
-    if(RespawnStartTime <= 0)
+    if(RespawnStartTime - Time.time <= 0)
     {
         RespawnTimer = false;
     }
