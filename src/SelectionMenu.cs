@@ -163,6 +163,11 @@ public class SelectionMenu : MonoBehaviour {
                 }
 
             }
+            else
+            {
+                // While an overlay is open the touch's Ended is not seen, so tracking is dropped.
+                finid = -1;
+            }
         }
     }
 
