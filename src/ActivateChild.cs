@@ -7,7 +7,7 @@ public class ActivateChild : MonoBehaviour
 
 	private void Start()
 	{
-		foreach (GameObject current in this.AllTrue)
+		foreach (GameObject current in AllTrue)
 		{
 			current.gameObject.SetActive(true);
 			// Each entry needs a Collider, or GetComponent returns null and this throws.
@@ -21,17 +21,17 @@ public class ActivateChild : MonoBehaviour
 
 	private void InActive()
 	{
-		foreach (GameObject current in this.AllTrue)
+		foreach (GameObject current in AllTrue)
 		{
 			current.gameObject.SetActive(true);
 			current.gameObject.SendMessage("InitialPosition");
 		}
 		// Deactivates this object three seconds later.
-		base.Invoke("Delay", 3f);
+		Invoke("Delay", 3f);
 	}
 
 	private void Delay()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

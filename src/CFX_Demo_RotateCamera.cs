@@ -13,9 +13,9 @@ public class CFX_Demo_RotateCamera : MonoBehaviour
 
 	private void Update()
 	{
-		if (CFX_Demo_RotateCamera.rotating)
+		if (rotating)
 		{
-			base.transform.RotateAround(this.rotationCenter.position, Vector3.up, this.speed * Time.deltaTime);
+			transform.RotateAround(rotationCenter.position, Vector3.up, speed * Time.deltaTime);
 		}
 	}
 }
