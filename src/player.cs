@@ -392,23 +392,22 @@ if(Input.GetKeyDown(KeyCode.DownArrow))
 
 foreach (var touch in Input.touches)
                 {
-                    Touch tmpTouch = touch;
                     Vector2 fingerPos = touch.position;
                     // Tracking starts only on a new touch and only when no finger is tracked;
                     // other fingers are skipped below.
-                    if (tmpTouch.phase == TouchPhase.Began && finid == -1)
+                    if (touch.phase == TouchPhase.Began && finid == -1)
                     {
-                        finid = tmpTouch.fingerId;
+                        finid = touch.fingerId;
                         StartPos = fingerPos;
                     }
                     else
                     {
-                        if (tmpTouch.fingerId != finid) continue;
+                        if (touch.fingerId != finid) continue;
                         var delta = fingerPos - StartPos;
                         // Clearing finid on the first long enough move makes one stroke fire a
                         // single action. Later moves of that finger are skipped until it lifts and
                         // touches again.
-                        if (tmpTouch.phase == TouchPhase.Moved && delta.magnitude > dis)
+                        if (touch.phase == TouchPhase.Moved && delta.magnitude > dis)
                         {
                             finid = -1;
                             // When horizontal and vertical travel are equal, the swipe counts as
@@ -575,7 +574,7 @@ if(MenuEventHandler.TutorialRight == true)
                                     }
                                 }
                             }
-                        else if (tmpTouch.phase == TouchPhase.Canceled || tmpTouch.phase == TouchPhase.Ended)
+                        else if (touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
                             finid = -1;
                     }
                 }
