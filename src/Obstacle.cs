@@ -65,8 +65,8 @@ public class Obstacle : MonoBehaviour {
 			transform.Rotate  ( Vector3.up*lowpower, Space.World);
 			transform.Rotate  ( Vector3.back*lowpower, Space.World);
 			
-			var targelTransform = Vector3.RotateTowards(transform.forward, targets, powerup, 0.0f);
-			transform.rotation = Quaternion.LookRotation(targelTransform);
+			var targetDirection = Vector3.RotateTowards(transform.forward, targets, powerup, 0.0f);
+			transform.rotation = Quaternion.LookRotation(targetDirection);
 			
 			
 		}
